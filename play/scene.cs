@@ -162,7 +162,102 @@ public class scene
 		hud.repairHealthObject = repairs["Health"];
 		hud.repairHullObject = repairs["Hull"];
 		hud.repairShieldObject = repairs["Shield"];
-		obj("bottomGUI").AddComponent<itemStorage>();
+		var bottomGUI = obj("bottomGUI");
+		bottomGUI.AddComponent<itemStorage>();
+
+		// the ship editor: part buttons with their level menus and buy prompts (each over its button,
+		// 0.1 nearer in z), the level grids, a grid tile and the ship edges placed on it
+		var partIndicator = obj("partIndicator");
+		partIndicator.transform.position = new Vector3(-3, 4, 0);
+		float x = -3;
+		foreach (var part in new[] { "bodies", "engines", "wings", "misc" })
+		{
+			var button = obj(part + "Button").AddComponent<partMenuButtons>();
+			button.transform.position = new Vector3(x, 4, 0);
+			button.PlayerObject = ship;
+			button.buttonIndicatorObject = partIndicator;
+			button.localPartLevel1Menu = obj(part + "Level1Menu", false);
+			button.localPartLevel2Menu = obj(part + "Level2Menu", false);
+			button.localPartLevel3Menu = obj(part + "Level3Menu", false);
+			if (part != "bodies")
+			{
+				var buy = obj(part + "ButtonBuy", false).AddComponent<partMenuBuy>();
+				buy.transform.position = new Vector3(x, 4, -0.1f);
+				buy.PlayerObject = ship;
+				buy.buttonIndicatorObject = partIndicator;
+				buy.localButtonObject = button.gameObject;
+				buy.localBuyPeriod = obj(part + "BuyPeriod", false);
+				button.localBuyButton = buy.gameObject;
+			}
+			x += 2;
+		}
+		var editor = obj("shipEditor").AddComponent<shipEditorTraits>();
+		editor.PlayerObject = ship;
+		editor.level2GridObject = obj("level2Grid");
+		editor.level3GridObject = obj("level3Grid");
+		var tile = obj("gridTile");
+		tile.AddComponent<grids>();
+		tile.AddComponent<Collider2D>();
+		prefab("shipEdge", "Untagged");
+
+		// the gun and its shots, which leave weapon dust and sparks
+		var barScaler = obj("barScaler");
+		barScaler.AddComponent<statusBarScale>();
+		var gun = obj("gun").AddComponent<projectileSpawn>();
+		gun.transform.position = ship.transform.position;
+		gun.PlayerObject = ship;
+		gun.bottomGUI = bottomGUI;
+		gun.barScalerObject = barScaler;
+		var weaponDust = particle("weaponDust", "particleDust");
+		var weaponParticle = particle("weaponParticle", "weaponParticle");
+		projectileMovement shot(string name, float speed, float life)
+		{
+			var script = prefab(name, "Projectile").AddComponent<projectileMovement>();
+			script.PlayerObject = ship;
+			script.weaponDust = weaponDust;
+			script.weaponParticle = weaponParticle;
+			script.Speed = speed;
+			script.Life = life;
+			return script;
+		}
+		projectileSpawn.EnergyWeapon = shot("energyShot", 10, 2).gameObject;
+		projectileSpawn.MissileWeapon = shot("missileShot", 5, 4).gameObject;
+
+		// the asteroids and their pieces: slot 0 of their particles is dust, slots 1 to 9 debris (every
+		// third one ore); the ship's break-up uses ten ship pieces
+		var dust = particle("dust", "particleDust");
+		var dustLarge = particle("dustLarge", "particleDustLarge");
+		var debris = new GameObject[10];
+		var shipPieces = new GameObject[10];
+		for (int slot = 0; slot < 10; slot++)
+		{
+			if (slot > 0) debris[slot] = particle("debris" + slot, slot % 3 == 0 ? "Ore" : "asteroidParticle");
+			shipPieces[slot] = particle("shipPiece" + slot, "shipParticle");
+		}
+		foreach (var name in new[] { "smallAsteroid", "mediumAsteroid", "largeAsteroid", "asteroidPiece1", "asteroidPiece2", "asteroidPiece3", "asteroidPieceLarge1", "asteroidPieceLarge2", "asteroidPieceLarge3" })
+		{
+			var asteroid = prefab(name, "Destructible").AddComponent<particleDestroy>();
+			asteroid.PlayerObject = ship;
+			debris.CopyTo(asteroid.objectParticles, 0);
+			asteroid.objectParticles[0] = name == "largeAsteroid" ? dustLarge : dust;
+			shipPieces.CopyTo(asteroid.shipParticles, 0);
+		}
+	}
+
+	/// <summary>A prefab placeholder with a collider: out of the scene until copied.</summary>
+	GameObject prefab(string name, string tag)
+	{
+		var made = new GameObject(name, true) { tag = tag };
+		made.AddComponent<Collider2D>();
+		prefabs[name] = made;
+		return made;
+	}
+
+	GameObject particle(string name, string tag)
+	{
+		var made = prefab(name, tag);
+		made.AddComponent<particleMovement>().RB = made.AddComponent<Rigidbody2D>();
+		return made;
 	}
 
 	static GameObject find(string name)
@@ -192,6 +287,8 @@ public class scene
 		var at = obj.transform.position;
 		string line = obj.name + (obj.activeSelf ? " active" : " inactive") + " at " + number(at.x) + "," + number(at.y) + "," + number(at.z)
 			+ " turn " + number(obj.transform.rotation.eulerAngles.z);
+		var scale = obj.transform.localScale;
+		if (scale != new Vector3(1, 1, 1)) line += " scale " + number(scale.x) + "," + number(scale.y) + "," + number(scale.z);
 		var body = (Rigidbody2D)obj.GetComponent(typeof(Rigidbody2D));
 		if (body != null) line += " velocity " + number(body.velocity.x) + "," + number(body.velocity.y) + " spin " + number(body.angularVelocity) + " drag " + number(body.drag);
 		return line;
@@ -229,7 +326,9 @@ public class scene
 				case "destroy": UnityEngine.Object.Destroy(find(arg(1))); return "";
 				case "set":
 					var set = field(arg(1));
-					set.SetValue(null, Convert.ChangeType(arg(2), set.FieldType, CultureInfo.InvariantCulture));
+					string[] parts = arg(2).Split(',');
+					set.SetValue(null, set.FieldType == typeof(Vector2) ? new Vector2(float.Parse(parts[0], CultureInfo.InvariantCulture), float.Parse(parts[parts.Length - 1], CultureInfo.InvariantCulture))
+						: Convert.ChangeType(arg(2), set.FieldType, CultureInfo.InvariantCulture));
 					return "";
 				case "get": return Convert.ToString(field(arg(1)).GetValue(null), CultureInfo.InvariantCulture);
 				case "show":

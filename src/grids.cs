@@ -9,7 +9,7 @@ public  class grids : MonoBehaviour
 	/// </summary>
 	public  void OnTriggerEnter2D( Collider2D temp )
 	{
-		if ( temp.gameObject.name == "shipEdge (Clone)" ) {
+		if ( temp.gameObject.name == "shipEdge(Clone)" ) {
 			gameObject.SetActive(false);
 		}
 	}

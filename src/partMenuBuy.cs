@@ -63,8 +63,6 @@ public  class partMenuBuy : MonoBehaviour
 				player.Kascade = player.Kascade - 1000;
 				buttonIndicatorObject.transform.position = transform.position;				// buttonIndicator visually
 				Vector3 indicatorPos = buttonIndicatorObject.transform.position;			// buttonIndicator part switch
-				// The 0.1 z shift keeps the indicator from sitting exactly on the button, so
-				// partMenuButtons' equality test fails and no part menu shows.
 				indicatorPos.z = indicatorPos.z + 0.1f;						// fixes "transform.position.z" not working
 				buttonIndicatorObject.transform.position = indicatorPos;
 

@@ -33,8 +33,8 @@ public  class projectileMovement : MonoBehaviour
 	{
 		rotationMath();
 
-		// The shot moves along the player's up axis each frame, so it turns when the ship turns.
-		transform.Translate(PlayerObject.transform.up * (relativeSpeed * Time.deltaTime));
+		// The shot moves along its own heading (Translate works in the shot's own axes).
+		transform.Translate(Vector3.up * (relativeSpeed * Time.deltaTime));
 	}
 
 	public  void rotationMath()

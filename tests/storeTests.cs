@@ -5,8 +5,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The foundry and store jobs, played through the start program's scene and commands.</summary>
-public class storeTests
+/// <summary>A new start of the game, played through the start program's scene and commands.</summary>
+public abstract class played
 {
 	protected readonly scene game = new scene();
 
@@ -15,6 +15,16 @@ public class storeTests
 	{
 		return string.Join("\n", commands.Split(';').Select(game.command).Where(shown => shown.Length > 0));
 	}
+
+	protected static int count(string name)
+	{
+		return Scene.objects.Count(o => o.name == name);
+	}
+}
+
+/// <summary>The foundry and store jobs.</summary>
+public class storeTests : played
+{
 
 	[Fact]
 	public void dockingOpensTheMenuAndSlowsTheShip()
