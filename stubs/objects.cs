@@ -112,7 +112,7 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
+        public Quaternion localRotation { get { return rotation; } }
 
         /// <summary>The object's own y axis; setting it turns the object about z to face along it.</summary>
         public Vector3 up
@@ -158,7 +158,7 @@ namespace UnityEngine
     public static class Scene
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
-        public static double time;
+        internal static double time;
         internal static List<IEnumerator> waiting = new List<IEnumerator>();
         internal static readonly List<KeyValuePair<GameObject, double>> timers = new List<KeyValuePair<GameObject, double>>();
 
