@@ -22,7 +22,7 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-        public static void Destroy(Object obj) { Scene.remove((obj as Component)?.gameObject ?? (GameObject)obj); }
+        public static void Destroy(Object obj) { Scene.remove((GameObject)obj); }
 
         public static void Destroy(Object obj, float t) { Scene.timers.Add(new KeyValuePair<GameObject, double>((GameObject)obj, Scene.time + t)); }
 
