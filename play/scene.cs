@@ -238,9 +238,9 @@ public class scene
 		{
 			var asteroid = prefab(name, "Destructible").AddComponent<particleDestroy>();
 			asteroid.PlayerObject = ship;
-			debris.CopyTo(asteroid.objectParticles, 0);
+			asteroid.objectParticles = (GameObject[])debris.Clone();	// the Inspector's arrays replace the constructor's
 			asteroid.objectParticles[0] = name == "largeAsteroid" ? dustLarge : dust;
-			shipPieces.CopyTo(asteroid.shipParticles, 0);
+			asteroid.shipParticles = shipPieces;
 		}
 	}
 

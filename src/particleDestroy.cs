@@ -26,6 +26,7 @@ public class particleDestroy : MonoBehaviour
     public virtual void Start()
     {
         playerScript = (player)PlayerObject.GetComponent(typeof(player));
+        tempArray = objectParticles;
     }
 
     public virtual void OnTriggerEnter2D(Collider2D temp)
@@ -150,7 +151,7 @@ public class particleDestroy : MonoBehaviour
                                                                     transform.position,
                                                                     Quaternion.Euler(0,
                                                                                      0,
-                                                                                     direction.rotation.z * 180f + UnityEngine.Random.Range(-spread, spread))))
+                                                                                     direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-spread, spread))))
                 j = UnityEngine.Random.Range(arrayLocation - 1, arrayLocation + 2);
     }
 
@@ -165,7 +166,7 @@ public class particleDestroy : MonoBehaviour
                         transform.position,
                         Quaternion.Euler(0,
                                          0,
-                                         direction.rotation.z * 180f + UnityEngine.Random.Range(-dustCount, dustCount)));//spread the dust trail widely (opposite of particles)
+                                         direction.rotation.eulerAngles.z + UnityEngine.Random.Range(-dustCount, dustCount)));//spread the dust trail widely (opposite of particles)
         }
 
     }

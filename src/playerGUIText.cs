@@ -81,11 +81,11 @@ public class playerGUIText : MonoBehaviour
             if (player.repairAllPrice < 10000 && player.repairAllPrice >= 1000) GUI.Label(new Rect(459f, 177f, 459f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairAllPrice));
             if (player.repairAllPrice < 100000 && player.repairAllPrice >= 10000) GUI.Label(new Rect(452f, 177f, 452f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairAllPrice));
         }
-        // The single-repair panels share one price slot at y 177, aligned from x 566 down to 532
+        // The single-repair panels share one price slot at y 177, aligned from x 560 down to 532
         // by digit count.
         if (repairHealthObject.activeSelf == shown && shipUpgradesObject.activeSelf == shown)
         {
-            if (player.repairHealthPrice < 10) GUI.Label(new Rect(566f, 177f, 566f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHealthPrice));
+            if (player.repairHealthPrice < 10) GUI.Label(new Rect(560f, 177f, 560f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHealthPrice));
             if (player.repairHealthPrice < 100 && player.repairHealthPrice >= 10) GUI.Label(new Rect(553f, 177f, 475533f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHealthPrice));
             if (player.repairHealthPrice < 1000 && player.repairHealthPrice >= 100) GUI.Label(new Rect(546f, 177f, 446f, 466f), RuntimeServices.op_Addition(string.Empty, player.repairHealthPrice));
             if (player.repairHealthPrice < 10000 && player.repairHealthPrice >= 1000) GUI.Label(new Rect(539f, 177f, 539f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHealthPrice));
@@ -95,7 +95,7 @@ public class playerGUIText : MonoBehaviour
         }
         if (repairHullObject.activeSelf == shown && shipUpgradesObject.activeSelf == shown)
         {
-            if (player.repairHullPrice < 10) GUI.Label(new Rect(566f, 177f, 566f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHullPrice));
+            if (player.repairHullPrice < 10) GUI.Label(new Rect(560f, 177f, 560f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHullPrice));
             if (player.repairHullPrice < 100 && player.repairHullPrice >= 10) GUI.Label(new Rect(553f, 177f, 553f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHullPrice));
             if (player.repairHullPrice < 1000 && player.repairHullPrice >= 100) GUI.Label(new Rect(546f, 177f, 546f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHullPrice));
             if (player.repairHullPrice < 10000 && player.repairHullPrice >= 1000) GUI.Label(new Rect(539f, 177f, 539f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairHullPrice));
@@ -104,7 +104,7 @@ public class playerGUIText : MonoBehaviour
         }
         if (repairShieldObject.activeSelf == shown && shipUpgradesObject.activeSelf == shown)
         {
-            if (player.repairShieldPrice < 10) GUI.Label(new Rect(566f, 177f, 566f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairShieldPrice));
+            if (player.repairShieldPrice < 10) GUI.Label(new Rect(560f, 177f, 560f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairShieldPrice));
             if (player.repairShieldPrice < 100 && player.repairShieldPrice >= 10) GUI.Label(new Rect(553f, 177f, 553f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairShieldPrice));
             if (player.repairShieldPrice < 1000 && player.repairShieldPrice >= 100) GUI.Label(new Rect(546f, 177f, 546f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairShieldPrice));
             if (player.repairShieldPrice < 10000 && player.repairShieldPrice >= 1000) GUI.Label(new Rect(539f, 177f, 539f, 177f), RuntimeServices.op_Addition(string.Empty, player.repairShieldPrice));

@@ -64,7 +64,7 @@ public  class projectileMovement : MonoBehaviour
 		if ( temp.gameObject.tag == "Destructible" || temp.gameObject.tag == "asteroidParticle" )
 		{
 			// big dust sparks
-			for(; i >= 0; Instantiate(weaponDust, transform.position, Quaternion.Euler(0, 0, transform.rotation.z * 180 + Random.Range(-25f, 25f)))) i--;
+			for(; i >= 0; Instantiate(weaponDust, transform.position, Quaternion.Euler(0, 0, transform.rotation.eulerAngles.z + Random.Range(-25f, 25f)))) i--;
 			
 			// sparks
 			for(; j >= 0; Instantiate(weaponParticle, transform.position, Quaternion.Euler(0, 0, Random.Range(0f, 360f)))) j--;

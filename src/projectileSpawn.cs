@@ -70,9 +70,9 @@ public  class projectileSpawn : MonoBehaviour
 			}
 
 			// if missile is equiped, reloaded and fires
-			if ( itemStorage.missileEquip == 1 && statusBarScale.energyReloaded == 1 )
+			if ( itemStorage.missileEquip == 1 && statusBarScale.missileReloaded == 1 )
 			{
-				statusBarScale.energyReloaded = 0;
+				statusBarScale.missileReloaded = 0;
 				
 				if(missileSplit == 0){
 					missileSpawn();

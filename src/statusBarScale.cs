@@ -9,7 +9,11 @@ public  class statusBarScale : MonoBehaviour
 	[System.NonSerialized]
 	public static
 	int energyReloaded = 1;
+	[System.NonSerialized]
+	public static
+	int missileReloaded = 1;	// the same for the missile weapon
 	private  float reloadTime;
+	private  float missileReloadTime;
 
 	public  void Update()
 	{
@@ -21,6 +25,16 @@ public  class statusBarScale : MonoBehaviour
 			{
 				reloadTime = 0;
 				energyReloaded = 1;
+			}
+		}
+		// and the missiles after projectileSpawn.missileFireRate seconds
+		if ( missileReloaded == 0 )
+		{
+			missileReloadTime += Time.deltaTime;
+			if ( missileReloadTime >= projectileSpawn.missileFireRate )
+			{
+				missileReloadTime = 0;
+				missileReloaded = 1;
 			}
 		}
 	}

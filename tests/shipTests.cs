@@ -46,7 +46,8 @@ public class shipTests : played
 		Assert.Equal(1, count("energyShot(Clone)"));
 		Assert.Equal("0", run("frames 2; get statusBarScale.energyReloaded"));
 		Assert.Equal("1", run("frames; get statusBarScale.energyReloaded"));
-		run("set itemStorage.energyEquip 0; set itemStorage.missileEquip 1; press Fire; frames");
+		run("set itemStorage.missileEquip 1; press Fire; frames");	// both weapons fire, each on its own reload
+		Assert.Equal(2, count("energyShot(Clone)"));
 		Assert.Equal(1, count("missileShot(Clone)"));
 	}
 
