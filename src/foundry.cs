@@ -67,8 +67,4 @@ public class foundry : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

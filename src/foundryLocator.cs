@@ -14,8 +14,4 @@ public class foundryLocator : MonoBehaviour
         // gone it is parked on the ore holder instead.
         if (PlayerObject != null) transform.up = centerObject.transform.position - PlayerObject.transform.position; else transform.position = foundryOreHolderObject.transform.position;
     }
-
-    public virtual void Main()
-    {
-    }
 }

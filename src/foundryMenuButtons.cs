@@ -21,10 +21,6 @@ public class foundryMenuButtons : MonoBehaviour
     [NonSerialized]
     public static int innerCollider;
 
-    static foundryMenuButtons()
-    {
-    }
-
     public virtual void Start()
     {
         playerScript = (player)PlayerObject.GetComponent(typeof(player));
@@ -122,9 +118,5 @@ public class foundryMenuButtons : MonoBehaviour
             player.heldOre--;
             player.Kascade += 500;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

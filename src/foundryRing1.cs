@@ -14,8 +14,4 @@ public class foundryRing1 : MonoBehaviour
         RB = (Rigidbody2D)GetComponent(typeof(Rigidbody2D));
         RB.AddTorque(-3f);
     }
-
-    public virtual void Main()
-    {
-    }
 }

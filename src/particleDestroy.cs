@@ -170,8 +170,4 @@ public class particleDestroy : MonoBehaviour
         }
 
     }
-
-    public virtual void Main()
-    {
-    }
 }

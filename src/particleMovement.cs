@@ -58,8 +58,4 @@ public class particleMovement : MonoBehaviour
             Destroy(gameObject, j);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -112,8 +112,4 @@ public class playerGUIText : MonoBehaviour
             GUI.Label(new Rect(466f, 177f, 466f, 177f), "50");
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
