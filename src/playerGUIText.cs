@@ -56,10 +56,8 @@ public class playerGUIText : MonoBehaviour
         if (player.Uranium >= 10) GUI.Label(new Rect(560f, 521f, 560f, 521f), player.Uranium.ToString());
         if (player.Silicon < 10) GUI.Label(new Rect(560f, 534f, 560f, 534f), "0" + player.Silicon);
         if (player.Silicon >= 10) GUI.Label(new Rect(560f, 534f, 560f, 534f), player.Silicon.ToString());
-        // The Crystal label's height repeats the Silicon row's 534 rather than its own y, which
-        // only changes the label's box size, not where it draws.
-        if (player.Crystal < 10) GUI.Label(new Rect(560f, 547f, 560f, 534f), "0" + player.Crystal);
-        if (player.Crystal >= 10) GUI.Label(new Rect(560f, 547f, 560f, 534f), player.Crystal.ToString());
+        if (player.Crystal < 10) GUI.Label(new Rect(560f, 547f, 560f, 547f), "0" + player.Crystal);
+        if (player.Crystal >= 10) GUI.Label(new Rect(560f, 547f, 560f, 547f), player.Crystal.ToString());
         if (player.Magnesium < 10) GUI.Label(new Rect(560f, 560f, 560f, 560f), "0" + player.Magnesium);
         if (player.Magnesium >= 10) GUI.Label(new Rect(560f, 560f, 560f, 560f), player.Magnesium.ToString());
         if (player.Fluorite < 10) GUI.Label(new Rect(560f, 573f, 560f, 573f), "0" + player.Fluorite);
@@ -75,7 +73,7 @@ public class playerGUIText : MonoBehaviour
             // of 100,000 or more draws nothing.
             if (player.repairAllPrice < 10) GUI.Label(new Rect(480f, 177f, 480f, 177f), player.repairAllPrice.ToString());
             if (player.repairAllPrice < 100 && player.repairAllPrice >= 10) GUI.Label(new Rect(473f, 177f, 473f, 177f), player.repairAllPrice.ToString());
-            if (player.repairAllPrice < 1000 && player.repairAllPrice >= 100) GUI.Label(new Rect(466f, 177f, 466f, 181777f), player.repairAllPrice.ToString());
+            if (player.repairAllPrice < 1000 && player.repairAllPrice >= 100) GUI.Label(new Rect(466f, 177f, 466f, 177f), player.repairAllPrice.ToString());
             if (player.repairAllPrice < 10000 && player.repairAllPrice >= 1000) GUI.Label(new Rect(459f, 177f, 459f, 177f), player.repairAllPrice.ToString());
             if (player.repairAllPrice < 100000 && player.repairAllPrice >= 10000) GUI.Label(new Rect(452f, 177f, 452f, 177f), player.repairAllPrice.ToString());
         }
@@ -84,10 +82,10 @@ public class playerGUIText : MonoBehaviour
         if (repairHealthObject.activeSelf && shipUpgradesObject.activeSelf)
         {
             if (player.repairHealthPrice < 10) GUI.Label(new Rect(560f, 177f, 560f, 177f), player.repairHealthPrice.ToString());
-            if (player.repairHealthPrice < 100 && player.repairHealthPrice >= 10) GUI.Label(new Rect(553f, 177f, 475533f, 177f), player.repairHealthPrice.ToString());
-            if (player.repairHealthPrice < 1000 && player.repairHealthPrice >= 100) GUI.Label(new Rect(546f, 177f, 446f, 466f), player.repairHealthPrice.ToString());
+            if (player.repairHealthPrice < 100 && player.repairHealthPrice >= 10) GUI.Label(new Rect(553f, 177f, 553f, 177f), player.repairHealthPrice.ToString());
+            if (player.repairHealthPrice < 1000 && player.repairHealthPrice >= 100) GUI.Label(new Rect(546f, 177f, 546f, 177f), player.repairHealthPrice.ToString());
             if (player.repairHealthPrice < 10000 && player.repairHealthPrice >= 1000) GUI.Label(new Rect(539f, 177f, 539f, 177f), player.repairHealthPrice.ToString());
-            if (player.repairHealthPrice < 100000 && player.repairHealthPrice >= 10000) GUI.Label(new Rect(532f, 177f, 522f, 177f), player.repairHealthPrice.ToString());
+            if (player.repairHealthPrice < 100000 && player.repairHealthPrice >= 10000) GUI.Label(new Rect(532f, 177f, 532f, 177f), player.repairHealthPrice.ToString());
             // A fixed "50" label is drawn at x 466 beside whichever single repair price is shown.
             GUI.Label(new Rect(466f, 177f, 466f, 177f), "50");
         }
