@@ -132,8 +132,7 @@ public class particleDestroy : MonoBehaviour
     /// </summary>
     public virtual void destruction(int arrayLocation)
     {
-        int j;
-        j = default(int);
+        int j = 0;
         // With spread 0 pieces face any direction; otherwise they fan within plus or minus spread
         // degrees around the direction from the colliding object's rotation.
         if (spread == 0)
